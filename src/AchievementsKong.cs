@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class AchievementsKong : MonoBehaviour
+{
+    /// <summary>
+    /// Empty body; callers get no effect from this call.
+    /// </summary>
+    public static void checkAchievements()
+    {
+    }
+}
