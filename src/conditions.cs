@@ -2,7 +2,6 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
-using ChoiceRandomizer;
 
 /// <summary>
 /// Holds static page-visit and item flags, and per page picks the redirected page, choice states

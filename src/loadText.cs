@@ -28,6 +28,7 @@ public class loadText : MonoBehaviour
     public Transform sceneTextAndChoices;
     [SerializeField]
     public Scrollbar scrollbar;
+    [SerializeField] public TextAsset scenes;
 
     //vars for game start
     public static string pageNum; // holds the page number we want to read from the scenes text
