@@ -226,7 +226,7 @@ public class loadLocation : MonoBehaviour
             location = "Antechamber";
         }
 
-        if (page == "0104" || page == "0105")
+        if (loadText.pageNum == "0104" || loadText.pageNum == "0105")
         {
             bg.sprite = fence;
             location = "Fence";

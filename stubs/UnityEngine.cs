@@ -20,7 +20,7 @@ namespace UnityEngine
         // Finds a component on an active object of the loaded scene.
         public static T FindObjectOfType<T>() where T : Object
         {
-            return Engine.objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components).OfType<T>().FirstOrDefault();
+            return Engine.objects.Where(o => o.activeInHierarchy).SelectMany(o => o.GetComponents<T>()).FirstOrDefault();
         }
     }
 
@@ -30,7 +30,7 @@ namespace UnityEngine
 
     public class GameObject : Object
     {
-        internal List<Component> components = new List<Component>();
+        readonly List<Component> components = new List<Component>();
         public Transform transform { get; }
         public bool activeSelf { get; private set; } = true;
         public GameObject gameObject { get { return this; } }
@@ -57,6 +57,11 @@ namespace UnityEngine
         public T GetComponent<T>()
         {
             return components.OfType<T>().FirstOrDefault();
+        }
+
+        public T[] GetComponents<T>()
+        {
+            return components.OfType<T>().ToArray();
         }
 
         public Component GetComponent(System.Type type)
@@ -515,7 +520,7 @@ namespace UnityEngine
 
         static IEnumerable<MonoBehaviour> behaviours
         {
-            get { return objects.SelectMany(o => o.components).OfType<MonoBehaviour>().ToList(); }
+            get { return objects.SelectMany(o => o.GetComponents<MonoBehaviour>()).ToList(); }
         }
 
         // Runs Awake, Start or Update by name, as Unity does, logging what it throws.
