@@ -63,8 +63,7 @@ public class soundAmbi : MonoBehaviour
         clockBool = false;
     }
     /// <summary>
-    /// The outgoing loop is the first nonzero-volume source in this order; insideAmbi is never
-    /// checked, so leaving an inside page fades out noAmbi and leaves the inside loop playing.
+    /// The outgoing loop is the first nonzero-volume source in this order.
     /// </summary>
     private void currentAmbi()
     {
@@ -90,6 +89,10 @@ public class soundAmbi : MonoBehaviour
         else if (outsideZombieAmbi.volume != 0)
         {
             fadeOutAmbi = outsideZombieAmbi;           
+        }
+        else if (insideAmbi.volume != 0)
+        {
+            fadeOutAmbi = insideAmbi;
         }
         
 
