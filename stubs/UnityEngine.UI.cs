@@ -98,9 +98,15 @@ namespace UnityEngine.EventSystems
 
 namespace UnityEngine.UI
 {
-    public class Selectable : MonoBehaviour
+    public class Selectable : MonoBehaviour, IPointerDownHandler
     {
         public bool interactable { get; set; } = true;
+
+        // Pressing a control selects it.
+        public virtual void OnPointerDown(PointerEventData eventData)
+        {
+            EventSystem.current.SetSelectedGameObject(gameObject);
+        }
     }
 
     public class Button : Selectable

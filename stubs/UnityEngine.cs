@@ -435,10 +435,12 @@ namespace UnityEngine
         internal string scene;
     }
 
-    // PlayerPrefs kept in a file, env PLAYERPREFS or playerprefs.txt in the working folder.
+    // PlayerPrefs kept in a file, env PLAYERPREFS or playerprefs.txt in the working folder,
+    // written at the end of the frame that changed them.
     public static class PlayerPrefs
     {
         static Dictionary<string, string> values;
+        static bool changed;
 
         static string path
         {
@@ -469,7 +471,14 @@ namespace UnityEngine
         static void set(string key, string value)
         {
             prefs[key] = value;
-            File.WriteAllLines(path, prefs.Select(p => p.Key + "=" + p.Value));
+            changed = true;
+        }
+
+        public static void Save()
+        {
+            if (changed)
+                File.WriteAllLines(path, prefs.Select(p => p.Key + "=" + p.Value));
+            changed = false;
         }
 
         public static int GetInt(string key)
@@ -571,6 +580,7 @@ namespace UnityEngine
                     step(r);
             }
             routines.RemoveAll(r => r.done);
+            PlayerPrefs.Save();
         }
 
         static void step(Routine r)
