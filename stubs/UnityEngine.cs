@@ -525,7 +525,7 @@ namespace UnityEngine
         static List<MonoBehaviour> starting = new List<MonoBehaviour>();
         internal static AsyncOperation loading;
 
-        static IEnumerable<MonoBehaviour> behaviours
+        static List<MonoBehaviour> behaviours
         {
             get { return objects.SelectMany(o => o.GetComponents<MonoBehaviour>()).ToList(); }
         }
@@ -551,7 +551,7 @@ namespace UnityEngine
             routines = new List<Routine>();
             sceneName = name;
             SceneManagement.SceneManager.scenes[name]();
-            starting = behaviours.ToList();
+            starting = behaviours;
             foreach (MonoBehaviour b in starting)
                 send(b, "Awake");
         }
