@@ -271,7 +271,8 @@ namespace UnityEngine
 
     public static class Application
     {
-        public static RuntimePlatform platform { get { return RuntimePlatform.LinuxPlayer; } }
+        // The stand-in is the Windows player.
+        public static RuntimePlatform platform { get { return RuntimePlatform.WindowsPlayer; } }
 
         // There is no browser: the address is printed.
         public static void OpenURL(string url)
@@ -282,17 +283,40 @@ namespace UnityEngine
 
     public enum FullScreenMode { ExclusiveFullScreen, FullScreenWindow, MaximizedWindow, Windowed }
 
+    // The player's screen: full screen at the display's size until a mode is set, then the mode
+    // and size kept in PlayerPrefs, so a run starts as the last one left it.
     public static class Screen
     {
-        public static bool fullScreen { get; set; }
-        public static FullScreenMode fullScreenMode { get; set; } = FullScreenMode.Windowed;
-        public static int width { get; private set; } = 1024;
-        public static int height { get; private set; } = 576;
+        public static bool fullScreen
+        {
+            get { return fullScreenMode != FullScreenMode.Windowed; }
+            set
+            {
+                if (value != fullScreen)
+                    fullScreenMode = value ? FullScreenMode.FullScreenWindow : FullScreenMode.Windowed;
+            }
+        }
+
+        public static FullScreenMode fullScreenMode
+        {
+            get { return (FullScreenMode)System.Enum.Parse(typeof(FullScreenMode), PlayerPrefs.GetString("screenMode", nameof(FullScreenMode.FullScreenWindow))); }
+            set { PlayerPrefs.SetString("screenMode", value.ToString()); }
+        }
+
+        public static int width
+        {
+            get { return PlayerPrefs.GetInt("screenWidth", Display.main.systemWidth); }
+        }
+
+        public static int height
+        {
+            get { return PlayerPrefs.GetInt("screenHeight", Display.main.systemHeight); }
+        }
 
         public static void SetResolution(int width, int height, bool fullscreen)
         {
-            Screen.width = width;
-            Screen.height = height;
+            PlayerPrefs.SetInt("screenWidth", width);
+            PlayerPrefs.SetInt("screenHeight", height);
             fullScreen = fullscreen;
         }
 
@@ -479,9 +503,9 @@ namespace UnityEngine
             changed = false;
         }
 
-        public static int GetInt(string key)
+        public static int GetInt(string key, int defaultValue = 0)
         {
-            return prefs.TryGetValue(key, out string v) && int.TryParse(v, out int i) ? i : 0;
+            return prefs.TryGetValue(key, out string v) && int.TryParse(v, out int i) ? i : defaultValue;
         }
 
         public static void SetInt(string key, int value)

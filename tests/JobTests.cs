@@ -316,14 +316,17 @@ public class JobTests
     public void fullScreenToggleIsSaved()
     {
         newGame();
-        run("click openMenu", "click goFullscreen");
+        Assert.Contains("screen: FullScreenWindow 1920x1080", run("click openMenu"));
+        Assert.Contains("screen: Windowed 1024x576", run("click goFullscreen"));
         Assert.Equal(1, PlayerPrefs.GetInt("fullscreenOn"));
-        run("click goFullscreen");
-        Assert.Equal(FullScreenMode.FullScreenWindow, Screen.fullScreenMode);
+        Assert.Contains("screen: FullScreenWindow 1920x1080", run("click goFullscreen"));
         Assert.Equal(0, PlayerPrefs.GetInt("fullscreenOn"));
-        saveLoadGame.fullscreenOn = true;
+        run("click goFullscreen");
+        // A restart starts in the saved mode, and the saved flag picks the next switch.
+        saveLoadGame.fullscreenOn = false;
         Host.start();
-        Assert.False(saveLoadGame.fullscreenOn);
+        Assert.Contains("screen: Windowed 1024x576", Host.screen());
+        Assert.Contains("screen: FullScreenWindow 1920x1080", run("click loadGame", "wait 6", "click openMenu", "click goFullscreen"));
     }
 
     [Fact]
