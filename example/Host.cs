@@ -22,6 +22,8 @@ public static class Host
     static List<GameObject> panels;
     // Music and ambience loops that the screen lists above volume 0.
     static List<AudioSource> loops;
+    // Click blockers: while one shows, the buttons under its parent cannot be reached.
+    static List<GameObject> blockers;
 
     public static void start()
     {
@@ -117,6 +119,7 @@ public static class Host
         named = new Dictionary<string, Object>();
         panels = new List<GameObject>();
         loops = new List<AudioSource>();
+        blockers = new List<GameObject>();
     }
 
     static void finish(params string[] loopNames)
@@ -156,7 +159,7 @@ public static class Host
         sound.soundBarMusic = bar("soundBarMusic", mute, sound.musicScroll, sound.musicBarClick);
         sound.soundBarAmbi = bar("soundBarAmbi", mute, sound.ambiScroll, sound.ambiBarClick);
         sound.soundBarSFX = bar("soundBarSFX", mute, sound.sfxScroll, sound.sfxBarClick);
-        obj("anticlick", front, false);
+        blockers.Add(obj("anticlick", front, false));
 
         link.Field = add<InputField>("LinkInputField", front);
         button("OpenLinkJSPlugin", front, link.OpenLinkJSPlugin);
@@ -243,7 +246,7 @@ public static class Host
         }
         obj("lightGreen", code, false);
         obj("lightRed", code, false);
-        obj("antiClickButtons", code, false);
+        blockers.Add(obj("antiClickButtons", code, false));
 
         GameObject door = obj("lockedDoor", null, false);
         lockedDoor wheels = door.AddComponent<lockedDoor>();
@@ -259,7 +262,7 @@ public static class Host
             foreach (float y in new[] { 0f, 620f, -620f })
                 ((RectTransform)obj("panel", reel).transform).anchoredPosition = new Vector2(0, y);
         }
-        obj("anticlick", door, false);
+        blockers.Add(obj("anticlick", door, false));
         panels.Add(code);
         panels.Add(door);
 
@@ -315,6 +318,20 @@ public static class Host
         return Engine.objects.FirstOrDefault(o => o.activeInHierarchy && o.name == path.Last() && (path.Length == 1 || o.transform.parent?.name == path[0]));
     }
 
+    // A blocker that shows lies over the buttons under its own parent.
+    static bool covered(GameObject target)
+    {
+        foreach (GameObject blocker in blockers.Where(b => b.activeInHierarchy))
+        {
+            for (Transform t = target.transform.parent; t != null; t = t.parent)
+            {
+                if (t == blocker.transform.parent)
+                    return true;
+            }
+        }
+        return false;
+    }
+
     static void send<T>(GameObject go, System.Action<T> handle)
     {
         foreach (T handler in go.GetComponents<T>())
@@ -348,7 +365,7 @@ public static class Host
                 run(float.Parse(name, System.Globalization.CultureInfo.InvariantCulture));
             else if (verb != "click" && verb != "hover" && verb != "leave" && verb != "press" && verb != "drag" && verb != "set")
                 said = "unknown command: " + verb + "\n";
-            else if (target == null || (verb == "click" && !(target.GetComponent<Button>() is Button b && b.enabled && b.interactable)) || (verb == "set" && !target.GetComponent<Scrollbar>()))
+            else if (target == null || covered(target) || (verb == "click" && !(target.GetComponent<Button>() is Button b && b.enabled && b.interactable)) || (verb == "set" && !target.GetComponent<Scrollbar>()))
                 said = "no visible " + name + "\n";
             else if (verb == "click")
             {

@@ -28,6 +28,7 @@ public class JobTests
         run("click newGame");
         Assert.Equal("Title", Engine.sceneName);
         Assert.True(get<CanvasGroup>("frontPage").alpha < 1);
+        Assert.Contains("no visible aboutBtn", run("click aboutBtn"));
         run("wait 6");
         Assert.Equal("GameScene", Engine.sceneName);
         Assert.Equal("#1401", text("pageNumberUI"));
@@ -241,12 +242,13 @@ public class JobTests
         run("click pressOne", "click enter");
         Assert.Equal("1905", loadText.pageNum);
         Assert.True(shown("code"));
-        Host.run(1);
         Assert.Equal("0", text("keypad1"));
         Assert.False(shown("lightRed"));
         run("click pressZero", "click pressFour", "click pressOne", "click pressTwo", "click pressEight", "click enter");
         Assert.Equal("1906", loadText.pageNum);
         Assert.True(shown("lightGreen"));
+        Assert.Contains("no visible enter", run("click enter"));
+        Assert.Equal("1906", loadText.pageNum);
     }
 
     [Fact]
