@@ -909,9 +909,8 @@ public class conditions : MonoBehaviour
             SlideBobShirtlessIMG.position = SlideBobShirtlessIMG.position + new Vector3(-6f, 0, 0);
             SlideFayIMG.position = SlideFayIMG.position + new Vector3(-6f, 0, 0);
             
-            // Both images move left here, so this test only breaks the loop once Fay started at or
-            // right of 0.
-            if (SlideFayIMG.position.x >= (0))
+            // Both images move left here, so the loop ends once Fay is out of view on the left.
+            if (SlideFayIMG.position.x <= -(SlideFayIMG.GetComponent<RectTransform>().sizeDelta.x))
                 break;
         }
 

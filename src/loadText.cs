@@ -571,8 +571,11 @@ public class loadText : MonoBehaviour
     private void removeButtons()
     {
 
-        // A count of 0 hides nothing here, so all enabled buttons stay visible on a page with no
-        // choice tags.
+        // A count of 0, a page with no choice tags, hides every button.
+        if (numberOfChoices == 0)
+        {
+            disableAllBtns();
+        }
         if (numberOfChoices != 0)
         {
             if (numberOfChoices == 1)

@@ -208,6 +208,8 @@ public class soundAmbi : MonoBehaviour
                     {
                         if (fadeOutAmbi != outsideZombieAmbi || (fadeOutAmbi == outsideZombieAmbi && !outsideZombieBool))
                         {
+                            // A fade still running from an earlier page stops, so two never fight.
+                            StopCoroutine(ambiRoutine);
                             ambiRoutine = fadeOutInMusic(fadeOutAmbi, fadeInAmbi);
                             StartCoroutine(ambiRoutine);
                         }

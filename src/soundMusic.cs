@@ -38,11 +38,12 @@ public class soundMusic : MonoBehaviour
             indoor.volume = 0;
             endMusic.enabled = true;
         }
-        else if (outdoorBool && outdoor.volume == 0)
+        // A track still below the setting, as when a fade away from it has not ended, fades in.
+        else if (outdoorBool && outdoor.volume < soundSettings.soundLevelMusic)
         {
             StartCoroutine(am(indoor, outdoor));
         }
-        else if (!outdoorBool && indoor.volume == 0)
+        else if (!outdoorBool && indoor.volume < soundSettings.soundLevelMusic)
         {
             StartCoroutine(am(outdoor, indoor));
         }

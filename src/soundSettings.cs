@@ -84,7 +84,7 @@ public class soundSettings : MonoBehaviour
     }
     /// <summary>
     /// Only the track for the current area is set, so the silent track stays at 0 for the next
-    /// cross-fade.
+    /// cross-fade; neither is set while the end track plays.
     /// </summary>
     public void musicScroll()
     {
@@ -94,7 +94,7 @@ public class soundSettings : MonoBehaviour
         {
             soundMusic.outdoor.volume = soundLevelMusic;
         }
-        else
+        else if (!soundMusic.endMusic.enabled)
         {
             soundMusic.indoor.volume = soundLevelMusic;
         }

@@ -136,12 +136,16 @@ public class JobTests
         Assert.False(shown("queen"));
         Assert.True(shown("sceneEnd"));
         Assert.False(shown("sceneText"));
+        Assert.False(obj("choiceBtn1").activeSelf);
     }
 
     [Fact]
     public void timedScenesSlideScareAndFadeToDeath()
     {
         newGame();
+        go("0905");
+        Host.run(22);
+        Assert.True(get<AudioSource>("biteDeath").enabled);
         go("0107");
         Host.run(1);
         Assert.True(obj("SlideElfIMG").transform.position.x > -600);
@@ -281,6 +285,8 @@ public class JobTests
         go("0301");
         Assert.Contains("bell", Engine.sounds);
         Assert.False(get<AudioSource>("clock").enabled);
+        Host.run(1);
+        Assert.Equal(0, volume("insideAmbi"));
     }
 
     [Fact]
