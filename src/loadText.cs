@@ -571,11 +571,6 @@ public class loadText : MonoBehaviour
     private void removeButtons()
     {
 
-        // A count of 0, a page with no choice tags, hides every button.
-        if (numberOfChoices == 0)
-        {
-            disableAllBtns();
-        }
         if (numberOfChoices != 0)
         {
             if (numberOfChoices == 1)
@@ -623,6 +618,11 @@ public class loadText : MonoBehaviour
                 choiceBtn7.gameObject.SetActive(false);
                 choiceBtn8.gameObject.SetActive(false);
             }
+        }
+        else
+        {
+            // A count of 0, a page with no choice tags, hides every button.
+            disableAllBtns();
         }
         if (numberOfChoices == 7)
         {
