@@ -41,18 +41,18 @@ public class soundMusic : MonoBehaviour
         // A track still below the setting, as when a fade away from it has not ended, fades in.
         else if (outdoorBool && outdoor.volume < soundSettings.soundLevelMusic)
         {
-            StartCoroutine(am(indoor, outdoor));
+            StartCoroutine(fadeOutInMusic(indoor, outdoor));
         }
         else if (!outdoorBool && indoor.volume < soundSettings.soundLevelMusic)
         {
-            StartCoroutine(am(outdoor, indoor));
+            StartCoroutine(fadeOutInMusic(outdoor, indoor));
         }
     }
 
 
     //Fade out and In
 
-    internal static IEnumerator am(AudioSource fadeOut, AudioSource fadeIn)
+    IEnumerator fadeOutInMusic(AudioSource fadeOut, AudioSource fadeIn)
     {
         // 10 steps of 0.1 s fade over 1 s, each moving 0.1; the rising track is capped at the
         // music setting.
