@@ -726,7 +726,7 @@ public class conditions : MonoBehaviour
         
 
             yield return new WaitForSeconds(0.1f);
-            DeathIMG.GetComponent<Image>().color = DeathIMG.GetComponent<Image>().color + new Color32((byte)0, (byte)0, (byte)0, (byte)6);
+            DeathIMG.GetComponent<Image>().color = DeathIMG.GetComponent<Image>().color + new Color32(0, 0, 0, 6);
             soundMusic.outdoor.volume -= 0.02f;
             soundAmbi.outsideAmbi.volume -= 0.02f;
             soundAmbi.outsideZombieAmbi.volume -= 0.02f;

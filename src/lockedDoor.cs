@@ -118,15 +118,14 @@ public class lockedDoor : MonoBehaviour
 
     IEnumerator reelUp(Transform reel1, Transform reel2, Transform reel3)
     {
-        float goHere = reel1.GetComponent<RectTransform>().anchoredPosition.y;
         // Ten steps of 6.2 move the reel 62 units per turn; ten turns reach the 620 wrap point.
         float move = 6.2f;
         for (int i = 0; i < 10; i++)
         {
             yield return new WaitForSeconds(0.001f);
-            reel1.GetComponent<RectTransform>().anchoredPosition += new Vector2(0f, 0f - move);
-            reel2.GetComponent<RectTransform>().anchoredPosition += new Vector2(0f, 0f - move);
-            reel3.GetComponent<RectTransform>().anchoredPosition += new Vector2(0f, 0f - move);
+            reel1.GetComponent<RectTransform>().anchoredPosition += new Vector2(0f, -move);
+            reel2.GetComponent<RectTransform>().anchoredPosition += new Vector2(0f, -move);
+            reel3.GetComponent<RectTransform>().anchoredPosition += new Vector2(0f, -move);
             // Once the first panel has travelled 620 units the three panels snap back to 0, 620
             // and -620, so the strip loops.
             if (reel1.GetComponent<RectTransform>().anchoredPosition.y <= -620)
@@ -140,14 +139,13 @@ public class lockedDoor : MonoBehaviour
 
     IEnumerator reelDown(Transform reel1, Transform reel2, Transform reel3)
     {
-        float goHere = reel1.GetComponent<RectTransform>().anchoredPosition.y;
         float move = 6.2f;
         for (int i = 0; i < 10; i++)
         {
             yield return new WaitForSeconds(0.001f);
-            reel1.GetComponent<RectTransform>().anchoredPosition += new Vector2(0f, 0f + move);
-            reel2.GetComponent<RectTransform>().anchoredPosition += new Vector2(0f, 0f + move);
-            reel3.GetComponent<RectTransform>().anchoredPosition += new Vector2(0f, 0f + move);
+            reel1.GetComponent<RectTransform>().anchoredPosition += new Vector2(0f, move);
+            reel2.GetComponent<RectTransform>().anchoredPosition += new Vector2(0f, move);
+            reel3.GetComponent<RectTransform>().anchoredPosition += new Vector2(0f, move);
             if (reel1.GetComponent<RectTransform>().anchoredPosition.y >= 620)
             {
                 reel1.GetComponent<RectTransform>().anchoredPosition = new Vector2(0f, 0f);
