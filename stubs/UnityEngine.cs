@@ -267,7 +267,7 @@ namespace UnityEngine
         }
     }
 
-    public enum RuntimePlatform { LinuxPlayer, WindowsPlayer, WebGLPlayer }
+    public enum RuntimePlatform { WindowsPlayer, WebGLPlayer }
 
     public static class Application
     {
@@ -281,7 +281,7 @@ namespace UnityEngine
         }
     }
 
-    public enum FullScreenMode { ExclusiveFullScreen, FullScreenWindow, MaximizedWindow, Windowed }
+    public enum FullScreenMode { FullScreenWindow, Windowed }
 
     // The player's screen: full screen at the display's size until a mode is set, then the mode
     // and size kept in PlayerPrefs, so a run starts as the last one left it.
@@ -333,7 +333,7 @@ namespace UnityEngine
         public int systemHeight { get { return 1080; } }
     }
 
-    public enum FilterMode { Point, Bilinear, Trilinear }
+    public enum FilterMode { Point, Bilinear }
 
     public class Texture : Object
     {
